@@ -85,6 +85,7 @@ namespace OneDC_Updater
                 worker.WorkerReportsProgress = true;
                 worker.DoWork += worker_DoWork;
                 worker.ProgressChanged += worker_ProgressChanged;
+                worker.RunWorkerCompleted += worker_RunWorkerCompleted;
                 worker.RunWorkerAsync();
             }
         }
@@ -94,6 +95,11 @@ namespace OneDC_Updater
             if (proBar.Value <= 100)
                 proBar.Value = e.ProgressPercentage;
 
+        }
+
+        void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            this.Close();
         }
 
         void worker_DoWork(object sender, DoWorkEventArgs e)
