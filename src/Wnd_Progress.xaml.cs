@@ -126,12 +126,12 @@ namespace OneDC_Updater
         private void SizeChange()
         {
             //注意，以下獲取的寬高不一定是真實寬高，也就是沒有乘上分量
-            System.Double winScreenWidth = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width;
-            System.Double winScreenHeight = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height;
-            System.Double screenWidth = System.Windows.SystemParameters.PrimaryScreenWidth;
-            System.Double screenheight = System.Windows.SystemParameters.PrimaryScreenHeight;
-            System.Double screen_scaling_value_w = winScreenWidth / screenWidth;
-            System.Double screen_scaling_value_h = winScreenHeight / screenheight;
+            double winScreenWidth = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width;
+            double winScreenHeight = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height;
+            double screenWidth = SystemParameters.PrimaryScreenWidth;
+            double screenheight = SystemParameters.PrimaryScreenHeight;
+            double screen_scaling_value_w = winScreenWidth / screenWidth;
+            double screen_scaling_value_h = winScreenHeight / screenheight;
 
             this.Width = 560 * (winScreenWidth / 1920) / screen_scaling_value_w;
             this.Height = 250 * (winScreenHeight / 1080) / screen_scaling_value_h;
